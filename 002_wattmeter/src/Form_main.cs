@@ -14,11 +14,11 @@ namespace wattmeter
         private bool first_data;
         private bool server_connected;
         private bool file_opened;
-        private char[] buf_read;
+        private char[] buf_read = new char[256]; // 最長の電文 (9レコードのD電文) が入る大きさ
         private int buf_read_index;
         private long last_seq_no;
         private DateTime last_seq_datetime;
-        private TimeSpan interval;
+        private TimeSpan interval = new TimeSpan(0, 0, 2); // 1レコード2秒
         private bool seq_error;
         private long last_seq_no_current;
 
@@ -29,6 +29,14 @@ namespace wattmeter
         public delegate void WattCH2Delegate(string watt_total);
 
         public delegate void SeqDelegate(string seq);
+
+        public Form_main()
+        {
+            Load += Form_main_Load;
+            FormClosing += Form_main_FormClosing;
+
+            InitializeComponent();
+        }
 
         #region "Form Designer"
 

@@ -1,0 +1,10 @@
+using Microsoft.VisualBasic.Devices;
+
+namespace wattmeter.My
+{
+    // Visual Basic の My.Computer にあたるもの
+    internal static class MyProject
+    {
+        internal static readonly Computer Computer = new Computer();
+    }
+}
