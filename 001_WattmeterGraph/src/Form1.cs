@@ -598,7 +598,7 @@ namespace WattmeterGraph
                 int i;
 
                 // 日付棒は1日その日付を表示する
-                i = (int)Math.Round(Microsoft.VisualBasic.Conversion.Int((x * 31.0) / x_wid + 1));
+                i = (int)Math.Round(Microsoft.VisualBasic.Conversion.Int((x * Chart1.ChartAreas["ChartArea1"].AxisX.Maximum) / x_wid + 1));
 
                 if ((i < 1) | (31 < i))
                 {
@@ -1058,6 +1058,15 @@ namespace WattmeterGraph
 
                 out_1.WriteLine(str_line);
                 read.Close();
+            }
+
+            // 最後の時データを出力
+            if (hour_cnt > 0)
+            {
+                ag = (long)Math.Round((double)hour_sum_1 / (double)hour_cnt);
+                ag_1 = (long)Math.Round((double)hour_sum_2 / (double)hour_cnt);
+                ag_2 = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / (double)hour_cnt);
+                out_2.WriteLine(date_2 + ":00:00," + hour_min_1 + "," + ag + "," + hour_dsp_1 + "," + hour_min_2 + "," + ag_1 + "," + hour_dsp_2 + "," + hour_min + "," + ag_2 + "," + hour_dsp);
             }
             out_1.Close();
             out_2.Close();
