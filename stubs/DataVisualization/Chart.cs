@@ -97,8 +97,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var center = new StringFormat { Alignment = StringAlignment.Center };
             var right = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
             float labelHeight = Font.GetHeight(g);
-            using (var xGrid = new Pen(Color.Gray) { DashStyle = area.AxisX.MajorGrid.LineDashStyle == ChartDashStyle.Dash ? DashStyle.Dash : DashStyle.Solid })
-            using (var yGrid = new Pen(Color.Gray) { DashStyle = area.AxisY.MajorGrid.LineDashStyle == ChartDashStyle.Dash ? DashStyle.Dash : DashStyle.Solid })
+            Func<Axis, Pen> gridPen = a => new Pen(Color.Gray) { DashStyle = a.MajorGrid.LineDashStyle == ChartDashStyle.Dash ? DashStyle.Dash : DashStyle.Solid };
+            using (Pen xGrid = gridPen(area.AxisX), yGrid = gridPen(area.AxisY))
             {
                 double xStep = area.AxisX.Step(xMax - xMin);
                 for (double x = xMin; x <= xMax + xStep / 1000; x += xStep)
@@ -132,8 +132,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 Series s = group.Key;
                 var list = group.ToList();
-                var xs = list.Select(p => p.Point.XValue).Distinct().OrderBy(x => x).ToList();
-                double spacing = xs.Count < 2 ? 1 : xs.Zip(xs.Skip(1), (a, b) => b - a).Min();
                 using (var brush = new SolidBrush(s.Color))
                 using (var pen = new Pen(s.Color, s.BorderWidth))
                 {
@@ -153,7 +151,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
                             break;
                         case SeriesChartType.Column:
                         case SeriesChartType.StackedColumn:
-                            double width = spacing * 0.8;
+                            // 棒の幅は点の最小間隔の8割
+                            var xs = list.Select(p => p.Point.XValue).Distinct().OrderBy(x => x).ToList();
+                            double width = (xs.Count < 2 ? 1 : xs.Zip(xs.Skip(1), (a, b) => b - a).Min()) * 0.8;
                             double offset = -width / 2;
                             if (s.ChartType == SeriesChartType.Column)
                             {
