@@ -29,6 +29,17 @@ namespace Wattmeter.Tests
         }
 
         [Fact]
+        public void Empty_day_file_is_passed_over()
+        {
+            Form1Tests.Records(Nov16.AddDays(1), 0, 0, 0);
+            var reader = new data_reader();
+            Assert.Equal(3, reader.open(Nov16, Nov16.AddDays(2), ""));
+            reader.read();
+            reader.read();
+            Assert.Equal("3", reader.read()[1]);
+        }
+
+        [Fact]
         public void Hour_filter_skips_other_hours_and_push_back_returns_record_again()
         {
             var reader = new data_reader();

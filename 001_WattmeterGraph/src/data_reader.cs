@@ -74,7 +74,7 @@ namespace WattmeterGraph
 
             while(true)
             {
-                if (fd.EndOfData)
+                while (fd.EndOfData)
                 {
                     fd.Close();
                     if (file_index < file_list.Count)
