@@ -457,6 +457,7 @@ namespace wattmeter
                             }
                         }
                         buf_read_index = 0;
+                        i2 -= 1;
                     }
                     else
                     {
@@ -486,7 +487,8 @@ namespace wattmeter
             int p;
             string path;
             path = AppDomain.CurrentDomain.BaseDirectory + "data\\raw.txt";
-            file = My.MyProject.Computer.FileSystem.OpenTextFileWriter(path, true);
+            if (!file_opened)
+                file = My.MyProject.Computer.FileSystem.OpenTextFileWriter(path, true);
             file_opened = true;
 
             last_seq_no = uint.Parse(get_ini("LAST_SEQ_NO"));
