@@ -2,7 +2,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic.FileIO;
 using System;
-using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -43,7 +42,6 @@ namespace WattmeterGraph
             string[] strData;                                 // データ格納
             string current_date;                              // 操作中の日付
             string read_date;                                 // 読込データの日付
-            System.Data.DataTable data_list = new DataTable();// 格納データ
             string RawFile;                                   // 取込データファイル名
             bool file_is_open;                                // 日付ファイルの開状態
 
@@ -52,9 +50,9 @@ namespace WattmeterGraph
             RawFile = data_path + "raw.txt";
 
             // ファイルの書込が可能か
-            if (object.Equals(is_writeable(RawFile), false))
+            if (!is_writeable(RawFile))
             {
-                Interaction.MsgBox("ファイルは他のプログラムが使用中です" + '\u000D' + "モニターを停止させてから操作して下さい", MsgBoxStyle.Exclamation, "ERROR");
+                Interaction.MsgBox("ファイルは他のプログラムが使用中です\rモニターを停止させてから操作して下さい", MsgBoxStyle.Exclamation, "ERROR");
                 return;
             }
 
@@ -123,7 +121,7 @@ namespace WattmeterGraph
         /// <param name="fname">ファイル名</param>
         /// <returns>可:TRUE ; 不可:FALSE</returns>
         /// <remarks></remarks>
-        private object is_writeable(string fname)
+        private bool is_writeable(string fname)
         {
 
             //有無を確認すると実行時エラーが起こるので、書き込みを試す
@@ -230,7 +228,7 @@ namespace WattmeterGraph
             draw_series(0);
 
             // 比較表示ON
-            if (CheckBox_compare.Checked & DateTime.Compare(date_from1, date_from2) != 0)
+            if (CheckBox_compare.Checked & date_from1 != date_from2)
             {
                 draw_series(1);
             }
@@ -326,7 +324,7 @@ namespace WattmeterGraph
                     peak_time = 0;
                 }
                 // プログレスバー表示
-                ProgressBar1.Value = (int)Math.Round(Microsoft.VisualBasic.Conversion.Int(x_axis));
+                ProgressBar1.Value = (int)Microsoft.VisualBasic.Conversion.Int(x_axis);
                 peak_on_1 = peak_on;
             } while (true);
 
@@ -355,7 +353,6 @@ namespace WattmeterGraph
             data_reader list;              // ファイルストリーム
             double x_max;                  // x目盛り
             string Hour;  // 表示期間を時の場合
-            bool point_0 = false;             // グラフ 0秒ポイント
             long rec_cnt = 0;
 
             if (series_no == 0)
@@ -431,9 +428,9 @@ namespace WattmeterGraph
                 if (CSV[0] == "")
                 {
                     x_axis = ((time_limit - date_from).TotalSeconds - increment.TotalSeconds / 2) / (date_to - date_from).TotalSeconds * x_max;
-                    if ((rec_cnt > 0))
+                    if (rec_cnt > 0)
                     {
-                        draw_point(series_no, x_axis, (double)ch1_sum / (double)rec_cnt, (double)ch2_sum / (double)rec_cnt);
+                        draw_point(series_no, x_axis, (double)ch1_sum / rec_cnt, (double)ch2_sum / rec_cnt);
                     }
                     else
                     {
@@ -447,7 +444,7 @@ namespace WattmeterGraph
                 ch2_val = long.Parse(CSV[2]);
 
                 // 秒数を時刻に変換し比較
-                if (DateTime.Compare(DateTime.Parse(CSV[3]), time_limit) < 0)
+                if (DateTime.Parse(CSV[3]) < time_limit)
                 {
                     ch1_sum = ch1_sum + ch1_val;
                     ch2_sum = ch2_sum + ch2_val;
@@ -458,14 +455,13 @@ namespace WattmeterGraph
                     // グラフ化するX軸
                     x_axis = ((time_limit - date_from).TotalSeconds - increment.TotalSeconds / 2) / (date_to - date_from).TotalSeconds * x_max;
 
-                    if ((rec_cnt > 0))
+                    if (rec_cnt > 0)
                     {
-                        draw_point(series_no, x_axis, (double)ch1_sum / (double)rec_cnt, (double)ch2_sum / (double)rec_cnt);
+                        draw_point(series_no, x_axis, (double)ch1_sum / rec_cnt, (double)ch2_sum / rec_cnt);
                     }
                     else
                     {
                         draw_point(series_no, x_axis, 0, 0);
-                        point_0 = true;
                     }
 
                     // 変数初期化
@@ -565,7 +561,7 @@ namespace WattmeterGraph
             else if (RadioButton_day.Checked)
             {
                 int i;
-                i = (int)Math.Round(Microsoft.VisualBasic.Conversion.Int(x * 24.0 / x_wid));
+                i = (int)Microsoft.VisualBasic.Conversion.Int(x * 24.0 / x_wid);
 
                 if ((i < 0) | (23 < i))
                 {
@@ -579,7 +575,7 @@ namespace WattmeterGraph
             else if (RadioButton_week.Checked)
             {
                 int i;
-                i = (int)Math.Round(Microsoft.VisualBasic.Conversion.Int(x * 7.0 / x_wid));
+                i = (int)Microsoft.VisualBasic.Conversion.Int(x * 7.0 / x_wid);
 
                 if ((i < 0) | (6 < i))
                 {
@@ -598,7 +594,7 @@ namespace WattmeterGraph
                 int i;
 
                 // 日付棒は1日その日付を表示する
-                i = (int)Math.Round(Microsoft.VisualBasic.Conversion.Int((x * Chart1.ChartAreas["ChartArea1"].AxisX.Maximum) / x_wid + 1));
+                i = (int)Microsoft.VisualBasic.Conversion.Int((x * Chart1.ChartAreas["ChartArea1"].AxisX.Maximum) / x_wid + 1);
 
                 if ((i < 1) | (31 < i))
                 {
@@ -732,7 +728,6 @@ namespace WattmeterGraph
                 x.CustomLabels.Add(i - 1, i, i.ToString());
                 i = i + 1;
             } while (i <= 12);
-            x = null;
 
             // データ表示
             display_graph();
@@ -779,7 +774,6 @@ namespace WattmeterGraph
             {
                 x.CustomLabels.Add(i - 1, i, i.ToString());
             }
-            x = null;
 
             // データ表示
             display_graph();
@@ -829,8 +823,6 @@ namespace WattmeterGraph
             axis.CustomLabels.Add(5, 6, "金");
             axis.CustomLabels.Add(6, 7, "土");
 
-            axis = null;
-
             // データ表示
             display_graph();
         }
@@ -863,7 +855,6 @@ namespace WattmeterGraph
                 x.CustomLabels.Add(i - 0.5, i + 0.5, i.ToString());
                 i = i + 1;
             } while (i <= 24);
-            x = null;
 
             // データ表示
             display_graph();
@@ -901,7 +892,6 @@ namespace WattmeterGraph
                 }
                 i = i + 1;
             } while (i <= 60);
-            x = null;
 
             // データ表示
             display_graph();
@@ -1015,9 +1005,9 @@ namespace WattmeterGraph
                     date_1 = Strings.Mid(str_data[3], 1, 13);
                     if (date_1 != date_2 & date_2 != "")
                     {
-                        ag = (long)Math.Round((double)hour_sum_1 / (double)hour_cnt);
-                        ag_1 = (long)Math.Round((double)hour_sum_2 / (double)hour_cnt);
-                        ag_2 = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / (double)hour_cnt);
+                        ag = (long)Math.Round((double)hour_sum_1 / hour_cnt);
+                        ag_1 = (long)Math.Round((double)hour_sum_2 / hour_cnt);
+                        ag_2 = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / hour_cnt);
 
                         hour_temp = date_2 + ":00:00,";
                         str_line = hour_temp + hour_min_1 + "," + ag + "," + hour_dsp_1 + "," + hour_min_2 + "," + ag_1 + "," + hour_dsp_2 + "," + hour_min + "," + ag_2 + "," + hour_dsp;
@@ -1049,9 +1039,9 @@ namespace WattmeterGraph
                 }
 
                 // 日平均データ計算
-                ch_1 = (long)Math.Round((double)sum_1_1 / (double)cnt_1);
-                ch_1_1 = (long)Math.Round((double)sum_2_1 / (double)cnt_1);
-                ch_1_2 = (long)Math.Round((double)(sum_1_1 + sum_2_1) / (double)cnt_1);
+                ch_1 = (long)Math.Round((double)sum_1_1 / cnt_1);
+                ch_1_1 = (long)Math.Round((double)sum_2_1 / cnt_1);
+                ch_1_2 = (long)Math.Round((double)(sum_1_1 + sum_2_1) / cnt_1);
 
                 // 日データ出力
                 str_line = Strings.Mid(str_data[3], 1, 10) + "," + min_1_1 + "," + ch_1 + "," + dsp_1_1 + "," + min_2_1 + "," + ch_1_1 + "," + dsp_2_1 + "," + min_1_2_1 + "," + ch_1_2 + "," + dsp_1_2_1;
@@ -1063,9 +1053,9 @@ namespace WattmeterGraph
             // 最後の時データを出力
             if (hour_cnt > 0)
             {
-                ag = (long)Math.Round((double)hour_sum_1 / (double)hour_cnt);
-                ag_1 = (long)Math.Round((double)hour_sum_2 / (double)hour_cnt);
-                ag_2 = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / (double)hour_cnt);
+                ag = (long)Math.Round((double)hour_sum_1 / hour_cnt);
+                ag_1 = (long)Math.Round((double)hour_sum_2 / hour_cnt);
+                ag_2 = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / hour_cnt);
                 out_2.WriteLine(date_2 + ":00:00," + hour_min_1 + "," + ag + "," + hour_dsp_1 + "," + hour_min_2 + "," + ag_1 + "," + hour_dsp_2 + "," + hour_min + "," + ag_2 + "," + hour_dsp);
             }
             out_1.Close();
@@ -1225,7 +1215,7 @@ namespace WattmeterGraph
         // ピーク値ラベル
         private void timelabel()
         {
-            TimeSpan ts = new TimeSpan(long.Parse(Conversions.ToString(TrackBar_time.Value)) * 10000000);
+            TimeSpan ts = new TimeSpan(0, 0, TrackBar_time.Value);
             Label_limit.Text = (TrackBar_amp.Value.ToString() + "A  " + ts.ToString(@"m\分ss\秒"));
         }
 
