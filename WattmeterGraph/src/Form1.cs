@@ -245,7 +245,7 @@ namespace WattmeterGraph
             int time_limit;                // 指定時間 (秒)
             string[] CSV;                  // ファイル読み込み用
             long peak;                     // 合計値
-            data_reader list;
+            data_reader reader;
             double x_axis = 0;             // グラフのx軸 (秒)に対応する位置
 
             int point_num;          // ポイント番号
@@ -254,7 +254,7 @@ namespace WattmeterGraph
             bool peak_on = false;          // ピーク処理中
             bool peak_on_1 = false;        // 1回前ピーク処理中
             int continue_time = 0;         // ピーク持続時間 (秒)
-            double peak_time = 0;          // ピーク起点
+            double peak_sum = 0;           // ピーク中の合計値
 
             string hour;  // 表示期間を時の場合
             point_num = 0;
@@ -283,15 +283,15 @@ namespace WattmeterGraph
             }
 
             // ファイルを読み込む(日ごとに読み込む)
-            list = new data_reader();
-            if (list.open(date_from1, date_to1, hour) == 0)
+            reader = new data_reader();
+            if (reader.open(date_from1, date_to1, hour) == 0)
             {
                 Interaction.MsgBox("指定期間内にデータが無い", MsgBoxStyle.OkOnly);
                 return;
             }
             do
             {
-                CSV = list.read();
+                CSV = reader.read();
                 if (CSV[0] == "")
                     break;
                 // 消費電力の合計
@@ -301,7 +301,7 @@ namespace WattmeterGraph
                 {
                     peak_on = true;
                     continue_time = continue_time + 2;
-                    peak_time = peak_time + peak;
+                    peak_sum = peak_sum + peak;
                 }
                 else
                 {
@@ -315,13 +315,13 @@ namespace WattmeterGraph
                             x_axis = Microsoft.VisualBasic.Conversion.Int(x_axis) + 0.5;
                         }
 
-                        point_num = Chart1.Series[4].Points.AddXY(x_axis, peak_time / (continue_time / 2.0));
+                        point_num = Chart1.Series[4].Points.AddXY(x_axis, peak_sum / (continue_time / 2.0));
                         Chart1.Series[4].Points[point_num].Label = (continue_time / 60.0).ToString("0.0");
                         point_num = point_num + 1;
                     }
                     peak_on = false;
                     continue_time = 0;
-                    peak_time = 0;
+                    peak_sum = 0;
                 }
                 // プログレスバー表示
                 ProgressBar1.Value = (int)Microsoft.VisualBasic.Conversion.Int(x_axis);
@@ -350,9 +350,9 @@ namespace WattmeterGraph
             DateTime date_from;       // 表示期間 開始時刻 (series_no)
             DateTime date_to;         // 表示期間 終了時刻
             TimeSpan increment = TimeSpan.Zero;   // グラフ1ポイントあたりの集計間隔
-            data_reader list;              // ファイルストリーム
+            data_reader reader;            // ファイルストリーム
             double x_max;                  // x目盛り
-            string Hour;  // 表示期間を時の場合
+            string hour;  // 表示期間を時の場合
             long rec_cnt = 0;
 
             if (series_no == 0)
@@ -402,14 +402,14 @@ namespace WattmeterGraph
             // CSV領域取得
             if (RadioButton_hour.Checked)
             {
-                Hour = TextBox_hour.Text;
+                hour = TextBox_hour.Text;
             }
             else
             {
-                Hour = "";
+                hour = "";
             }
-            list = new data_reader();
-            if (list.open(date_from, date_to, Hour) == 0)
+            reader = new data_reader();
+            if (reader.open(date_from, date_to, hour) == 0)
             {
                 Chart1.Series[series_no * 2 + 0].Points.AddXY(0, 0);
                 Chart1.Series[series_no * 2 + 1].Points.AddXY(0, 0);
@@ -424,7 +424,7 @@ namespace WattmeterGraph
             double x_axis;  // グラフのx軸 (秒)に対応する位置
             do
             {
-                CSV = list.read();
+                CSV = reader.read();
                 if (CSV[0] == "")
                 {
                     x_axis = ((time_limit - date_from).TotalSeconds - increment.TotalSeconds / 2) / (date_to - date_from).TotalSeconds * x_max;
@@ -469,7 +469,7 @@ namespace WattmeterGraph
                     ch2_sum = 0;
                     rec_cnt = 0;
 
-                    list.push_back();
+                    reader.push_back();
                     time_limit = time_limit + increment;
 
                     // プログレスバー表示
@@ -910,21 +910,20 @@ namespace WattmeterGraph
             string[] str_data = { "" };        // データ格納
 
             // 日データ用
-            long sum_1_1;                      // 合計消費電力 (CH1)
-            long sum_2_1;                      // 合計消費電力 (CH2)
-            long ch_1, ch_1_1, ch_1_2;         // 平均消費 (CH1, CH2, CH1+CH2)
-            long dsp_1_1, dsp_2_1, dsp_1_2_1;  // ピーク値
-            long min_1_1, min_2_1, min_1_2_1;  // 最小値
-            int cnt_1;                         // カウンタ
+            long day_sum_1;                    // 合計消費電力 (CH1)
+            long day_sum_2;                    // 合計消費電力 (CH2)
+            long day_avg_1, day_avg_2, day_avg; // 平均消費 (CH1, CH2, CH1+CH2)
+            long day_max_1, day_max_2, day_max; // ピーク値
+            long day_min_1, day_min_2, day_min; // 最小値
+            int day_cnt;                       // カウンタ
 
             // 時データ用
-            string date_1;                     // 読み込んだ日時 (時まで)
-            string date_2;                     // 前行の日時 (時まで)
+            string read_hour;                  // 読み込んだ日時 (時まで)
+            string last_hour;                  // 前行の日時 (時まで)
             long hour_sum_1, hour_sum_2;       // 合計消費電力
-            long ag, ag_1, ag_2;               // 平均 (CH1, CH2, CH1+CH2)
-            long hour_dsp, hour_dsp_1, hour_dsp_2;
+            long hour_avg_1, hour_avg_2, hour_avg; // 平均 (CH1, CH2, CH1+CH2)
+            long hour_max, hour_max_1, hour_max_2;
             long hour_min, hour_min_1, hour_min_2;
-            string hour_temp;
             int hour_cnt;
 
             // 書込みファイル
@@ -933,7 +932,7 @@ namespace WattmeterGraph
             // データ一時格納用
             string str_line;
 
-            date_2 = "";
+            last_hour = "";
 
             // ファイル出力
             out_1 = Microsoft.VisualBasic.FileIO.FileSystem.OpenTextFileWriter(data_path + "agv_date.csv", false, System.Text.Encoding.ASCII);
@@ -954,9 +953,9 @@ namespace WattmeterGraph
             hour_sum_1 = 0;
             hour_sum_2 = 0;
 
-            hour_dsp_1 = 0;
-            hour_dsp_2 = 0;
-            hour_dsp = 0;
+            hour_max_1 = 0;
+            hour_max_2 = 0;
+            hour_max = 0;
 
             hour_min_1 = long.MaxValue;
             hour_min_2 = long.MaxValue;
@@ -967,18 +966,18 @@ namespace WattmeterGraph
                 ProgressBar1.Value++;
                 TextFieldParser read = Microsoft.VisualBasic.FileIO.FileSystem.OpenTextFieldParser(f, ",");
 
-                cnt_1 = 0;
+                day_cnt = 0;
 
-                sum_1_1 = 0;
-                sum_2_1 = 0;
+                day_sum_1 = 0;
+                day_sum_2 = 0;
 
-                dsp_1_1 = 0;
-                dsp_2_1 = 0;
-                dsp_1_2_1 = 0;
+                day_max_1 = 0;
+                day_max_2 = 0;
+                day_max = 0;
 
-                min_1_1 = long.MaxValue;
-                min_2_1 = long.MaxValue;
-                min_1_2_1 = long.MaxValue;
+                day_min_1 = long.MaxValue;
+                day_min_2 = long.MaxValue;
+                day_min = long.MaxValue;
 
                 while (!read.EndOfData)
                 {
@@ -987,50 +986,49 @@ namespace WattmeterGraph
                     sum_2 = long.Parse(str_data[2]);
                     sum = sum_1 + sum_2;
 
-                    sum_1_1 = sum_1_1 + sum_1;
-                    sum_2_1 = sum_2_1 + sum_2;
+                    day_sum_1 = day_sum_1 + sum_1;
+                    day_sum_2 = day_sum_2 + sum_2;
 
                     // ピーク値算出
-                    dsp_1_1 = Math.Max(sum_1, dsp_1_1);
-                    dsp_2_1 = Math.Max(sum_2, dsp_2_1);
-                    dsp_1_2_1 = Math.Max(sum, dsp_1_2_1);
+                    day_max_1 = Math.Max(sum_1, day_max_1);
+                    day_max_2 = Math.Max(sum_2, day_max_2);
+                    day_max = Math.Max(sum, day_max);
 
-                    min_1_1 = Math.Min(sum_1, min_1_1);
-                    min_2_1 = Math.Min(sum_2, min_2_1);
-                    min_1_2_1 = Math.Min(sum, min_1_2_1);
+                    day_min_1 = Math.Min(sum_1, day_min_1);
+                    day_min_2 = Math.Min(sum_2, day_min_2);
+                    day_min = Math.Min(sum, day_min);
 
-                    cnt_1 = cnt_1 + 1;
+                    day_cnt = day_cnt + 1;
 
                     // 日時確認 (時が変わったら時データを出力)
-                    date_1 = Strings.Mid(str_data[3], 1, 13);
-                    if (date_1 != date_2 & date_2 != "")
+                    read_hour = Strings.Mid(str_data[3], 1, 13);
+                    if (read_hour != last_hour & last_hour != "")
                     {
-                        ag = (long)Math.Round((double)hour_sum_1 / hour_cnt);
-                        ag_1 = (long)Math.Round((double)hour_sum_2 / hour_cnt);
-                        ag_2 = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / hour_cnt);
+                        hour_avg_1 = (long)Math.Round((double)hour_sum_1 / hour_cnt);
+                        hour_avg_2 = (long)Math.Round((double)hour_sum_2 / hour_cnt);
+                        hour_avg = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / hour_cnt);
 
-                        hour_temp = date_2 + ":00:00,";
-                        str_line = hour_temp + hour_min_1 + "," + ag + "," + hour_dsp_1 + "," + hour_min_2 + "," + ag_1 + "," + hour_dsp_2 + "," + hour_min + "," + ag_2 + "," + hour_dsp;
+                        str_line = last_hour + ":00:00," + hour_min_1 + "," + hour_avg_1 + "," + hour_max_1 + "," + hour_min_2 + "," + hour_avg_2 + "," + hour_max_2 + "," + hour_min + "," + hour_avg + "," + hour_max;
                         out_2.WriteLine(str_line);
 
                         hour_cnt = 0;
                         hour_sum_1 = 0;
                         hour_sum_2 = 0;
-                        hour_dsp = 0;
-                        hour_dsp_1 = 0;
-                        hour_dsp_2 = 0;
+                        hour_max = 0;
+                        hour_max_1 = 0;
+                        hour_max_2 = 0;
                         hour_min = long.MaxValue;
                         hour_min_1 = long.MaxValue;
                         hour_min_2 = long.MaxValue;
                     }
-                    date_2 = date_1;
+                    last_hour = read_hour;
                     hour_sum_1 = hour_sum_1 + sum_1;
                     hour_sum_2 = hour_sum_2 + sum_2;
 
                     // ピーク値算出
-                    hour_dsp_1 = Math.Max(sum_1, hour_dsp_1);
-                    hour_dsp_2 = Math.Max(sum_2, hour_dsp_2);
-                    hour_dsp = Math.Max(sum, hour_dsp);
+                    hour_max_1 = Math.Max(sum_1, hour_max_1);
+                    hour_max_2 = Math.Max(sum_2, hour_max_2);
+                    hour_max = Math.Max(sum, hour_max);
 
                     hour_min_1 = Math.Min(sum_1, hour_min_1);
                     hour_min_2 = Math.Min(sum_2, hour_min_2);
@@ -1039,12 +1037,12 @@ namespace WattmeterGraph
                 }
 
                 // 日平均データ計算
-                ch_1 = (long)Math.Round((double)sum_1_1 / cnt_1);
-                ch_1_1 = (long)Math.Round((double)sum_2_1 / cnt_1);
-                ch_1_2 = (long)Math.Round((double)(sum_1_1 + sum_2_1) / cnt_1);
+                day_avg_1 = (long)Math.Round((double)day_sum_1 / day_cnt);
+                day_avg_2 = (long)Math.Round((double)day_sum_2 / day_cnt);
+                day_avg = (long)Math.Round((double)(day_sum_1 + day_sum_2) / day_cnt);
 
                 // 日データ出力
-                str_line = Strings.Mid(str_data[3], 1, 10) + "," + min_1_1 + "," + ch_1 + "," + dsp_1_1 + "," + min_2_1 + "," + ch_1_1 + "," + dsp_2_1 + "," + min_1_2_1 + "," + ch_1_2 + "," + dsp_1_2_1;
+                str_line = Strings.Mid(str_data[3], 1, 10) + "," + day_min_1 + "," + day_avg_1 + "," + day_max_1 + "," + day_min_2 + "," + day_avg_2 + "," + day_max_2 + "," + day_min + "," + day_avg + "," + day_max;
 
                 out_1.WriteLine(str_line);
                 read.Close();
@@ -1053,10 +1051,10 @@ namespace WattmeterGraph
             // 最後の時データを出力
             if (hour_cnt > 0)
             {
-                ag = (long)Math.Round((double)hour_sum_1 / hour_cnt);
-                ag_1 = (long)Math.Round((double)hour_sum_2 / hour_cnt);
-                ag_2 = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / hour_cnt);
-                out_2.WriteLine(date_2 + ":00:00," + hour_min_1 + "," + ag + "," + hour_dsp_1 + "," + hour_min_2 + "," + ag_1 + "," + hour_dsp_2 + "," + hour_min + "," + ag_2 + "," + hour_dsp);
+                hour_avg_1 = (long)Math.Round((double)hour_sum_1 / hour_cnt);
+                hour_avg_2 = (long)Math.Round((double)hour_sum_2 / hour_cnt);
+                hour_avg = (long)Math.Round((double)(hour_sum_1 + hour_sum_2) / hour_cnt);
+                out_2.WriteLine(last_hour + ":00:00," + hour_min_1 + "," + hour_avg_1 + "," + hour_max_1 + "," + hour_min_2 + "," + hour_avg_2 + "," + hour_max_2 + "," + hour_min + "," + hour_avg + "," + hour_max);
             }
             out_1.Close();
             out_2.Close();
