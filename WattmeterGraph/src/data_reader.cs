@@ -34,7 +34,7 @@ namespace WattmeterGraph
         {
             DateTime file_date;
             TimeSpan one_day = new TimeSpan(1, 0, 0, 0);
-            string p;
+            string path;
 
             if (!string.IsNullOrEmpty(hour_string)) {
                 hour_value = hour_string;
@@ -43,13 +43,13 @@ namespace WattmeterGraph
             int file_num = 0;
 
             file_date = from_date;
-            while (DateTime.Compare(file_date, to_date) <= 0)
+            while (file_date <= to_date)
             {
-                p = data_path + file_date.ToString("yyyyMMdd") + ".txt";
+                path = data_path + file_date.ToString("yyyyMMdd") + ".txt";
                 file_date += one_day;
-                if (File.Exists(p))
+                if (File.Exists(path))
                 {
-                    file_list.Add(p);
+                    file_list.Add(path);
                     file_num += 1;
                 }
             }
