@@ -24,9 +24,9 @@ namespace wattmeter
 
         public delegate void WattTotalDelegate(string str);
 
-        public delegate void WattCH1Delegate(string watt_total);
+        public delegate void WattCH1Delegate(string str);
 
-        public delegate void WattCH2Delegate(string watt_total);
+        public delegate void WattCH2Delegate(string str);
 
         public delegate void SeqDelegate(string seq);
 
@@ -347,20 +347,19 @@ namespace wattmeter
 
         private void SerialPort1_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
         {
-            byte[] temp_byte = new byte[(4 * 5) + 1];
             string ch1_str, ch2_str;
-            byte ch1;
-            string str2, str1;
-            int i2, i3;
+            int rec;
+            string message, str1;
+            int bytes_left, rec_num;
             SeqDelegate seq_d;
-            long i;
+            long seq_no;
             string[] arr = null;
-            int temp_cnt;
+            int watt_total;
             string watt_total_str;
 
-            WattTotalDelegate d = new WattTotalDelegate(WattTotal);
-            WattTotalDelegate d_ch1 = new WattTotalDelegate(Wattch1);
-            WattTotalDelegate d_ch2 = new WattTotalDelegate(Wattch2);
+            WattTotalDelegate d_total = new WattTotalDelegate(WattTotal);
+            WattCH1Delegate d_ch1 = new WattCH1Delegate(Wattch1);
+            WattCH2Delegate d_ch2 = new WattCH2Delegate(Wattch2);
             seq_d = new SeqDelegate(seq);
 
             ch1_str = "";
@@ -369,14 +368,14 @@ namespace wattmeter
 
             try
             {
-                i2 = SerialPort1.BytesToRead;
-                while (i2 > 0 & SerialPort1.IsOpen)
+                bytes_left = SerialPort1.BytesToRead;
+                while (bytes_left > 0 & SerialPort1.IsOpen)
                 {
                     buf_read[buf_read_index] = Strings.Chr(SerialPort1.ReadByte());
-                    if (buf_read[buf_read_index].ToString() == "#")
+                    if (buf_read[buf_read_index] == '#')
                     {
-                        str2 = new string(buf_read, 0, buf_read_index);
-                        if (buf_read[0].ToString() == "s") // wattmeterからの挨拶受信
+                        message = new string(buf_read, 0, buf_read_index);
+                        if (buf_read[0] == 's') // wattmeterからの挨拶受信
                         {
                             server_connected = true;
                             buf_read_index = 0;
@@ -387,15 +386,15 @@ namespace wattmeter
                             switch (buf_read[0])
                             {
                                 case 'D': // リアルタイムデータ受信
-                                    arr = str2.Split(',');
-                                    i3 = int.Parse(Strings.Mid(arr[0], 2, 1));
-                                    i = long.Parse(Strings.Mid(arr[0], 4));
+                                    arr = message.Split(',');
+                                    rec_num = int.Parse(Strings.Mid(arr[0], 2, 1));
+                                    seq_no = long.Parse(Strings.Mid(arr[0], 4));
                                     if (first_data)
                                     {
                                         // 前回のデータシーケンスと通信切断後のデータシーケンスの間で抜けがあったらリクエスト
                                         first_data = false;
-                                        file.WriteLine("@seq=" + i + " " + last_seq_no);
-                                        if (last_seq_no + MAX_RECORD > i & i > last_seq_no + 1)
+                                        file.WriteLine("@seq=" + seq_no + " " + last_seq_no);
+                                        if (last_seq_no + MAX_RECORD > seq_no & seq_no > last_seq_no + 1)
                                         {
                                             str1 = (last_seq_no + 1).ToString();
                                             file.WriteLine("@req=" + str1);
@@ -405,19 +404,19 @@ namespace wattmeter
                                             return;
                                         }
                                     }
-                                    if (seq_error & i == last_seq_no + 1)
+                                    if (seq_error & seq_no == last_seq_no + 1)
                                     {
-                                        file.WriteLine("@ " + i + " " + last_seq_no + " seq err kaijyo");
+                                        file.WriteLine("@ " + seq_no + " " + last_seq_no + " seq err kaijyo");
                                         seq_error = false;
                                     }
-                                    for (ch1 = 1; (ch1 <= i3); ch1 += 1)
+                                    for (rec = 1; rec <= rec_num; rec += 1)
                                     {
-                                        ch1_str = arr[ch1 * 2 - 1];
-                                        ch2_str = arr[ch1 * 2];
-                                        temp_cnt = int.Parse(ch1_str) + int.Parse(ch2_str);
-                                        watt_total_str = Strings.Right("    " + temp_cnt.ToString("0"), 4);
-                                        str1 = i + "," + ch1_str + "," + ch2_str;
-                                        if (buf_read[2].ToString() == "T") // 時刻あわせ
+                                        ch1_str = arr[rec * 2 - 1];
+                                        ch2_str = arr[rec * 2];
+                                        watt_total = int.Parse(ch1_str) + int.Parse(ch2_str);
+                                        watt_total_str = Strings.Right("    " + watt_total.ToString("0"), 4);
+                                        str1 = seq_no + "," + ch1_str + "," + ch2_str;
+                                        if (buf_read[2] == 'T') // 時刻あわせ
                                         {
                                             str1 = str1 + "," + arr[3] + ",SYNC";
                                             last_seq_datetime = DateTime.Parse(arr[3]);
@@ -432,13 +431,13 @@ namespace wattmeter
                                         }
                                         if (!seq_error)
                                             file.WriteLine(str1);
-                                        last_seq_no_current = i;
-                                        i += 1;
-                                    } // ch of for
-                                    Label_watt.Invoke(d, watt_total_str);
+                                        last_seq_no_current = seq_no;
+                                        seq_no += 1;
+                                    } // rec of for
+                                    Label_watt.Invoke(d_total, watt_total_str);
                                     Label_ch1.Invoke(d_ch1, ch1_str);
                                     Label_ch2.Invoke(d_ch2, ch2_str);
-                                    Label_seq.Invoke(seq_d, i.ToString());
+                                    Label_seq.Invoke(seq_d, seq_no.ToString());
                                     break;
                                 case 'T': // データシーケンス番号あわせ
                                     SerialPort1.Write("t" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "#");
@@ -452,21 +451,21 @@ namespace wattmeter
                                     SerialPort1.Close();
                                     return;
                                 default:
-                                    file.WriteLine("@" + str2);
+                                    file.WriteLine("@" + message);
                                     break;
                             }
                         }
                         buf_read_index = 0;
-                        i2 -= 1;
+                        bytes_left -= 1;
                     }
                     else
                     {
                         buf_read_index += 1;
-                        i2 -= 1;
+                        bytes_left -= 1;
                     }
                 }
             }
-            catch (System.IO.IOException ex) // 通信エラー発生
+            catch (System.IO.IOException) // 通信エラー発生
             {
                 file.Flush();
                 set_ini();
@@ -510,7 +509,7 @@ namespace wattmeter
                     {
                         SerialPort1.Open();
                     }
-                    catch (UnauthorizedAccessException ex)
+                    catch (UnauthorizedAccessException)
                     {
                         continue;
                     }
