@@ -456,13 +456,12 @@ namespace wattmeter
                             }
                         }
                         buf_read_index = 0;
-                        bytes_left -= 1;
                     }
                     else
                     {
                         buf_read_index += 1;
-                        bytes_left -= 1;
                     }
+                    bytes_left -= 1;
                 }
             }
             catch (System.IO.IOException) // 通信エラー発生
